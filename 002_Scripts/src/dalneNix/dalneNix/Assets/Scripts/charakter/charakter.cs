@@ -15,6 +15,7 @@ public class charakter :MonoBehaviour {
     public GameObject panel2;
 
     public void Start () {
+        jarak = 1;
         panel1.SetActive (false);
         panel2.SetActive (false);
     }
