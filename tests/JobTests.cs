@@ -71,6 +71,8 @@ public class JobTests {
         Host.Run ("A");
         Assert.True (Find ("Texxttt").activeSelf);
         Assert.Equal (180f, Find ("player").transform.rotation.y);
+        Host.Run ("S");
+        Assert.Equal (Quaternion.identity, Find ("player").transform.rotation);
         Host.Run ("wait 12");
         Assert.Equal ("BOY : What is that???", Find ("Texxttt").GetComponent<Text> ().text);
         Assert.True (Find ("satan").activeSelf && Find ("kunti").activeSelf && Find ("jelangkung").activeSelf);
@@ -78,6 +80,7 @@ public class JobTests {
         Host.Run ("wait 20");
         Assert.Equal (180f, Find ("satan").transform.rotation.y);
         Host.Run ("wait 35");
+        Assert.Equal (Quaternion.identity, Find ("satan").transform.rotation);
         Assert.Equal (-100f, Find ("player").GetComponent<storyline> ().movingposX);
         Assert.True (Find ("satan").transform.position.x < -6f);
         Host.Run ("wait 10");
@@ -140,6 +143,9 @@ public class JobTests {
         Assert.Equal ((1f, 1, false), (Time.timeScale, charakter.jarak, Find ("GameOverPanel").activeSelf));
         Host.Run ("setan(Clone) OnTriggerEnter2D char");
         Assert.Equal ((0f, 0, true), (Time.timeScale, charakter.jarak, Find ("GameOverPanel").activeSelf));
+        Host.Run ("Space");
+        Host.Run ("Space");
+        Assert.Equal ((0f, 0, false), (Time.timeScale, charakter.jarak, Find ("PausePanel").activeSelf));
     }
 
     [Fact]

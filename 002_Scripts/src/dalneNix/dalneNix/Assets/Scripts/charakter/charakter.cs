@@ -29,7 +29,7 @@ public class charakter :MonoBehaviour {
 
         //pause
 
-        if ((Input.GetKeyDown (KeyCode.Space)) && (pause == false))
+        if ((Input.GetKeyDown (KeyCode.Space)) && (pause == false) && (Time.timeScale != 0))
         {
             Time.timeScale = 0;
             jarak = 0;
