@@ -28,7 +28,7 @@ public class IkiSToryne : MonoBehaviour {
 			}
 			if(Input.GetKeyDown (KeyCode.S))
 			{
-				player.transform.rotation = new Quaternion(0.0f, 0.0f, 0.00f, 1.0f);
+				player.transform.rotation = Quaternion.identity;
 				Debug.Log ("s is pressed");
 			}
 
@@ -78,7 +78,7 @@ public class IkiSToryne : MonoBehaviour {
 				break;
 			case 11:
 				teks.text = "SATAN : GWHAAHHAHAHHHH.. How dare you boy. Do you want to take my beloved KUNTI";
-				satan.transform.rotation = new Quaternion(0.0f, 0.0f, 0.00f, 1.0f);
+				satan.transform.rotation = Quaternion.identity;
 				Debug.Log ("transforming works");
 				break;
 			case 12:
