@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, run through the host's scenes and frames, then the branches they rest on.
+// One test a job of the game, run through the host's scenes and frames, then the branches they rest on.
 using System;
 using System.IO;
 using System.Linq;
